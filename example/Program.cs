@@ -2,7 +2,8 @@ using System;
 using System.Numerics;
 using Dafny;
 
-// Collects three A+ units at different times, verifies them (one refused) and stores them at a site.
+// Collects three A+ units at different times, verifies them (one refused), stores them at a site,
+// hands the two stored units to transport and dispatches them.
 var site = new Storage();
 site.__ctor(Sequence<char>.FromElements("Central".ToCharArray()), new BigInteger(10), new BigInteger(20));
 var units = new Blood[3];
@@ -21,3 +22,20 @@ foreach (Blood b in site.bloodStorage.Select(site.findIndex(new Blood__types(new
   Console.Write($" {b.getExpiryTime()}");
 }
 Console.WriteLine();
+
+var manager = new transportationManager();
+manager.Init(new BigInteger(1));
+site.setTransportationManager(manager);
+site.notifyTransport(units[0], new BigInteger(-1));
+site.notifyTransport(units[1], new BigInteger(2));
+PrintQueue("queued:");
+manager.dispatchBlood();
+PrintQueue("after dispatch:");
+
+void PrintQueue(string label) {
+  Console.Write(label);
+  for (int k = 0; k < manager.toSend.Length; k++) {
+    Console.Write(manager.toSend[k] == null ? " free" : $" {manager.toSend[k].getExpiryTime()}->{manager.toDest[k]}");
+  }
+  Console.WriteLine();
+}

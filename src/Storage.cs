@@ -78,6 +78,8 @@ namespace Dafny {
     }
     public void notifyTransport(Blood b, BigInteger dest)
     {
+      Storage _this = this;
+      ((_this).transManager).receive(b, dest);
     }
     public Dafny.Sequence<char> name = Dafny.Sequence<char>.Empty;
     public BigInteger Xcoordinate = BigInteger.Zero;

@@ -36,8 +36,7 @@ namespace Dafny {
       index1 = new BigInteger(0);
       BigInteger index2 = BigInteger.Zero;
       index2 = new BigInteger(0);
-      // Does not stop at the first free slot, so one unit is written into every free slot; when
-      // none is free the unit is dropped without notice.
+      // Stops at the first free slot; when none is free the unit is dropped without notice.
       while (((index1) < (new BigInteger(((_this).toSend).Length))) && ((index2) < (new BigInteger(((_this).toDest).Length)))) {
         if (((_this).toSend[(int)((index1))] == null) && (((_this).toDest[(int)((index2))]).Equals(new BigInteger(0)))) {
           (_this).toSend[(int)((index1))] = bld;
@@ -46,6 +45,7 @@ namespace Dafny {
             int _index8 = (int)((index2));
             (_this.toDest)[(int)(_index8)] = _rhs0;
           }
+          break;
         }
         index1 = (index1) + (new BigInteger(1));
         index2 = (index2) + (new BigInteger(1));
