@@ -12,8 +12,8 @@ namespace Dafny {
     (_this).Xcoordinate = x;
     (_this).Ycoordinate = y;
     // Eight empty arrays, one per index 0 to 7 returned by findIndex.
-    Blood[] _ABemptyRhBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
-    Blood[] _ABemptyBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
+    Blood[] _AEmptyRhBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
+    Blood[] _AEmptyBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
     Blood[] _BEmptyRhBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
     Blood[] _BEmptyBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
     Blood[] _ABRhEmptyBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
@@ -21,7 +21,7 @@ namespace Dafny {
     Blood[] _ORhEmptyBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
     Blood[] _OEmptyBlood__storage__Init_q0 = new Blood[(int)(new BigInteger(0))];
     {
-    (_this).bloodStorage = Dafny.Sequence<Blood[]>.FromElements(_ABemptyRhBlood__storage__Init_q0, _ABemptyBlood__storage__Init_q0, _BEmptyRhBlood__storage__Init_q0, _BEmptyBlood__storage__Init_q0, _ABRhEmptyBlood__storage__Init_q0, _ABEmptyBlood__storage__Init_q0, _ORhEmptyBlood__storage__Init_q0, _OEmptyBlood__storage__Init_q0);
+    (_this).bloodStorage = Dafny.Sequence<Blood[]>.FromElements(_AEmptyRhBlood__storage__Init_q0, _AEmptyBlood__storage__Init_q0, _BEmptyRhBlood__storage__Init_q0, _BEmptyBlood__storage__Init_q0, _ABRhEmptyBlood__storage__Init_q0, _ABEmptyBlood__storage__Init_q0, _ORhEmptyBlood__storage__Init_q0, _OEmptyBlood__storage__Init_q0);
     }
     (_this).transManager = null;
     }
